@@ -26,6 +26,17 @@ namespace ZalteTro.Tests
             return msg["data"];
         }
 
+        protected string NewBook(string title)
+        {
+            return (string)Data(Api.Book_Save(new JObject { ["t_title"] = title }.ToString()));
+        }
+
+        //flag 1 卷 2 章，mode 1 之前 2 之后 3 其内
+        protected string NewEntry(string book, string flag, string mode = "", string at = "")
+        {
+            return (string)Data(Api.Catalog_Add(flag, mode, book, at))["guid"];
+        }
+
         protected static string Output(Action action)
         {
             TextWriter old = Console.Out;

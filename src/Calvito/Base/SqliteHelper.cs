@@ -1,7 +1,9 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using Mono.Data.Sqlite;
+using Newtonsoft.Json.Linq;
 
 namespace Calvito.Base
 {
@@ -44,6 +46,12 @@ namespace Calvito.Base
                 new SqliteDataAdapter(cmd).Fill(table);
                 return table;
             }, sql, args);
+        }
+
+        //第一行，没有时为 null
+        public static JObject First(string sql, params object[] args)
+        {
+            return (JObject)JArray.FromObject(Query(sql, args)).FirstOrDefault();
         }
 
         public static int Execute(string sql, params object[] args)

@@ -1,4 +1,8 @@
 using System;
+using System.IO;
+using System.Net;
+using Calvito.Base;
+using Newtonsoft.Json.Linq;
 
 namespace Calvito.WTClass
 {
@@ -6,37 +10,76 @@ namespace Calvito.WTClass
     {
         public string Novel_List()
         {
-            throw new NotImplementedException();
+            return Base_Code.Json(SqliteHelper.Query("SELECT * FROM t_book ORDER BY t_order"));
         }
 
         public string Book_Edit(string guid)
         {
-            throw new NotImplementedException();
+            return Base_Code.Json(SqliteHelper.First("SELECT * FROM t_book WHERE guid=@p0", guid));
         }
 
-        public string Book_Order(string guid, string flag)
-        {
-            throw new NotImplementedException();
-        }
-
+        //表单 JSON：无 guid 新增，否则修改
         public string Book_Save(string formdata)
         {
-            throw new NotImplementedException();
+            JObject form = JObject.Parse(formdata);
+            string guid = (string)form["guid"];
+            if (string.IsNullOrEmpty(guid))
+            {
+                guid = Guid.NewGuid().ToString("N");
+                SqliteHelper.Execute("INSERT INTO t_book (guid, t_order, t_time) VALUES (@p0, (SELECT IFNULL(MAX(t_order), 0) + 1 FROM t_book), datetime('now', 'localtime'))", guid);
+            }
+            SqliteHelper.Execute("UPDATE t_book SET t_title=@p1, t_cover=@p2, t_intro=@p3 WHERE guid=@p0", guid, (string)form["t_title"], (string)form["t_cover"], (string)form["t_intro"]);
+            return Base_Code.Json(guid, 0, "保存成功");
         }
 
+        //flag 1 上移，2 下移：与相邻的小说交换位置
+        public string Book_Order(string guid, string flag)
+        {
+            JObject book = SqliteHelper.First("SELECT guid, t_order FROM t_book WHERE guid=@p0", guid);
+            JObject next = book == null ? null : SqliteHelper.First(flag == "1"
+                ? "SELECT guid, t_order FROM t_book WHERE t_order<@p0 ORDER BY t_order DESC"
+                : "SELECT guid, t_order FROM t_book WHERE t_order>@p0 ORDER BY t_order", (int)book["t_order"]);
+            if (next == null)
+            {
+                return Base_Code.Fail(flag == "1" ? "已经是第一个" : "已经是最后一个");
+            }
+            SqliteHelper.Execute("UPDATE t_book SET t_order=@p1 WHERE guid=@p0; UPDATE t_book SET t_order=@p3 WHERE guid=@p2",
+                guid, (int)next["t_order"], (string)next["guid"], (int)book["t_order"]);
+            return Base_Code.Json(guid);
+        }
+
+        //正文区的卷与章节及正文，按目录顺序
         public string Book_Preview(string guid)
         {
-            throw new NotImplementedException();
+            return Base_Code.Json(new
+            {
+                book = SqliteHelper.First("SELECT * FROM t_book WHERE guid=@p0", guid),
+                catalog = Api_Catalog.Entries(guid, "1", "", "")
+            });
         }
 
         public string Book_Del(string t_guid)
         {
-            throw new NotImplementedException();
+            SqliteHelper.Execute("DELETE FROM t_topic WHERE guid IN (SELECT guid FROM t_catalog WHERE bookguid=@p0); DELETE FROM t_catalog WHERE bookguid=@p0; DELETE FROM t_book WHERE guid=@p0", t_guid);
+            return Base_Code.Json(t_guid, 0, "删除成功");
         }
 
+        //图片路径或超链接：复制到 data/images 下，返回 base64 的 data URL
         public string CoverLoadPic(string pic_data)
         {
-            throw new NotImplementedException();
+            try
+            {
+                byte[] bytes = pic_data.StartsWith("http", StringComparison.OrdinalIgnoreCase) ? new WebClient().DownloadData(pic_data) : File.ReadAllBytes(pic_data);
+                string ext = Path.GetExtension(pic_data.Split('?')[0]).TrimStart('.').ToLower();
+                string dir = Path.Combine(Base_Code.RootPath, "data", "images");
+                Directory.CreateDirectory(dir);
+                File.WriteAllBytes(Path.Combine(dir, Guid.NewGuid().ToString("N") + "." + ext), bytes);
+                return Base_Code.Json("data:image/" + (ext == "jpg" ? "jpeg" : ext) + ";base64," + Convert.ToBase64String(bytes));
+            }
+            catch (Exception ex)
+            {
+                return Base_Code.Fail("图片读取失败：" + ex.Message);
+            }
         }
     }
 }

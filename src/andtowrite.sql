@@ -5,3 +5,5 @@ INSERT INTO t_config (id, t_version) VALUES (1, '1.0');
 CREATE TABLE t_book (guid TEXT PRIMARY KEY, t_title TEXT, t_cover TEXT, t_intro TEXT, t_order INTEGER, t_time TEXT);
 CREATE TABLE t_catalog (guid TEXT PRIMARY KEY, bookguid TEXT, pguid TEXT DEFAULT '', t_name TEXT, t_flag TEXT, t_mode TEXT DEFAULT '1', t_hide INTEGER DEFAULT 0, t_order INTEGER);
 CREATE TABLE t_topic (guid TEXT PRIMARY KEY, t_content TEXT DEFAULT '', t_words INTEGER DEFAULT 0, t_time TEXT);
+-- 章节正文的历史
+CREATE TABLE t_history (guid TEXT PRIMARY KEY, cguid TEXT, t_content TEXT, t_words INTEGER, t_time TEXT);

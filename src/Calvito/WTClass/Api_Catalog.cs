@@ -58,7 +58,7 @@ namespace Calvito.WTClass
         //删除条目及其章节与正文
         public string Catalog_Del(string t_guid)
         {
-            SqliteHelper.Execute("DELETE FROM t_topic WHERE guid IN (SELECT guid FROM t_catalog WHERE guid=@p0 OR pguid=@p0); DELETE FROM t_catalog WHERE guid=@p0 OR pguid=@p0", t_guid);
+            SqliteHelper.Execute("DELETE FROM t_history WHERE cguid IN (SELECT guid FROM t_catalog WHERE guid=@p0 OR pguid=@p0); DELETE FROM t_topic WHERE guid IN (SELECT guid FROM t_catalog WHERE guid=@p0 OR pguid=@p0); DELETE FROM t_catalog WHERE guid=@p0 OR pguid=@p0", t_guid);
             return Base_Code.Json(t_guid, 0, "删除成功");
         }
 

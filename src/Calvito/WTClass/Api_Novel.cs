@@ -60,7 +60,7 @@ namespace Calvito.WTClass
 
         public string Book_Del(string t_guid)
         {
-            SqliteHelper.Execute("DELETE FROM t_topic WHERE guid IN (SELECT guid FROM t_catalog WHERE bookguid=@p0); DELETE FROM t_catalog WHERE bookguid=@p0; DELETE FROM t_book WHERE guid=@p0", t_guid);
+            SqliteHelper.Execute("DELETE FROM t_history WHERE cguid IN (SELECT guid FROM t_catalog WHERE bookguid=@p0); DELETE FROM t_topic WHERE guid IN (SELECT guid FROM t_catalog WHERE bookguid=@p0); DELETE FROM t_catalog WHERE bookguid=@p0; DELETE FROM t_book WHERE guid=@p0", t_guid);
             return Base_Code.Json(t_guid, 0, "删除成功");
         }
 

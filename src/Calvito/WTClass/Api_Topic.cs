@@ -1,17 +1,29 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Calvito.Base;
+using Newtonsoft.Json.Linq;
 
 namespace Calvito.WTClass
 {
     public class Api_Topic
     {
+        //章节标题、正文与字数；mode 为所在区域（1 正文区 2 资料区），空为不限
         public string Topic_Show(string guid, string mode)
         {
-            throw new NotImplementedException();
+            return Base_Code.Json(SqliteHelper.First("SELECT c.guid, c.bookguid, c.t_name, c.t_mode, t.t_content, t.t_words, t.t_time FROM t_catalog c JOIN t_topic t ON t.guid=c.guid WHERE c.guid=@p0 AND (@p1='' OR c.t_mode=@p1)", guid, mode ?? ""));
         }
 
+        //Word格式化：每段去掉首尾空白，以两个全角空格开头，去掉空行
         public string Doc_Format_Api(string tcontent)
         {
-            throw new NotImplementedException();
+            return Base_Code.Json(string.Join("\n", Paragraphs(tcontent).Select(p => "　　" + p)));
+        }
+
+        internal static IEnumerable<string> Paragraphs(string text)
+        {
+            return Regex.Split(text ?? "", "\r\n|\r|\n").Select(l => l.Trim(' ', '\t', '　')).Where(l => l != "");
         }
 
         public string Doc_CharacterList(string guid, string flag, string cid, string sword)
@@ -39,24 +51,32 @@ namespace Calvito.WTClass
             throw new NotImplementedException();
         }
 
+        //flag 1 只看历史，2 与当前正文对照
         public string Perview_Topic(string guid, string hisd_guid, string flag)
         {
-            throw new NotImplementedException();
+            return Base_Code.Json(new
+            {
+                history = SqliteHelper.First("SELECT * FROM t_history WHERE guid=@p0", hisd_guid),
+                current = flag == "2" ? SqliteHelper.First("SELECT * FROM t_topic WHERE guid=@p0", guid) : null
+            });
         }
 
+        //恢复历史：当前正文经自动保存先存为历史
         public string Topic_Restore(string guid, string hisd_guid)
         {
-            throw new NotImplementedException();
+            JObject history = SqliteHelper.First("SELECT * FROM t_history WHERE guid=@p0 AND cguid=@p1", hisd_guid, guid);
+            return history == null ? Base_Code.Fail("历史不存在") : new Api_Automatic_Save().Automatic_Save(guid, "", (string)history["t_content"], (int)history["t_words"]);
         }
 
         public string Topic_History_Del(string guid)
         {
-            throw new NotImplementedException();
+            SqliteHelper.Execute("DELETE FROM t_history WHERE guid=@p0", guid);
+            return Base_Code.Json(guid, 0, "删除成功");
         }
 
         public string Doc_HistoryList(string guid)
         {
-            throw new NotImplementedException();
+            return Base_Code.Json(SqliteHelper.Query("SELECT guid, cguid, t_words, t_time FROM t_history WHERE cguid=@p0 ORDER BY t_time DESC, rowid DESC", guid));
         }
 
         public string Exchange_Box()

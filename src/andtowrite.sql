@@ -7,3 +7,6 @@ CREATE TABLE t_catalog (guid TEXT PRIMARY KEY, bookguid TEXT, pguid TEXT DEFAULT
 CREATE TABLE t_topic (guid TEXT PRIMARY KEY, t_content TEXT DEFAULT '', t_words INTEGER DEFAULT 0, t_time TEXT);
 -- 章节正文的历史
 CREATE TABLE t_history (guid TEXT PRIMARY KEY, cguid TEXT, t_content TEXT, t_words INTEGER, t_time TEXT);
+-- 策划记录；灵感（cguid 为章节或小说）
+CREATE TABLE t_synopsis (guid TEXT PRIMARY KEY, bookguid TEXT, cguid TEXT, t_time TEXT, t_title TEXT, t_content TEXT, t_order INTEGER);
+CREATE TABLE t_afflatus (guid TEXT PRIMARY KEY, bookguid TEXT, cguid TEXT, t_type TEXT, t_content TEXT, t_order INTEGER, t_time TEXT);

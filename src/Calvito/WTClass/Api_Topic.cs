@@ -41,14 +41,16 @@ namespace Calvito.WTClass
             throw new NotImplementedException();
         }
 
+        //编写区侧栏：小说的策划记录及其章节名
         public string Doc_SynopsisList(string bookguid)
         {
-            throw new NotImplementedException();
+            return Base_Code.Json(SqliteHelper.Query("SELECT s.*, c.t_name FROM t_synopsis s LEFT JOIN t_catalog c ON c.guid=s.cguid WHERE s.bookguid=@p0 ORDER BY s.t_order", bookguid));
         }
 
+        //编写区侧栏：章节所在小说的灵感；flag 为类型（空为全部），sword 为搜索词
         public string Doc_AfflatusList(string guid, string flag, string sword)
         {
-            throw new NotImplementedException();
+            return Base_Code.Json(SqliteHelper.Query("SELECT * FROM t_afflatus WHERE bookguid=IFNULL((SELECT bookguid FROM t_catalog WHERE guid=@p0), @p0) AND (@p1='' OR t_type=@p1) AND t_content LIKE '%' || @p2 || '%' ORDER BY t_order", guid, flag ?? "", sword ?? ""));
         }
 
         //flag 1 只看历史，2 与当前正文对照

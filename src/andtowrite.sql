@@ -10,3 +10,9 @@ CREATE TABLE t_history (guid TEXT PRIMARY KEY, cguid TEXT, t_content TEXT, t_wor
 -- 策划记录；灵感（cguid 为章节或小说）
 CREATE TABLE t_synopsis (guid TEXT PRIMARY KEY, bookguid TEXT, cguid TEXT, t_time TEXT, t_title TEXT, t_content TEXT, t_order INTEGER);
 CREATE TABLE t_afflatus (guid TEXT PRIMARY KEY, bookguid TEXT, cguid TEXT, t_type TEXT, t_content TEXT, t_order INTEGER, t_time TEXT);
+-- 设定文档（t_charflag 为种类，即模板）及其条目；设定模板（t_items 为逗号分隔的条目名）；角色（cid 为分组）
+CREATE TABLE t_setup (guid TEXT PRIMARY KEY, bookguid TEXT, t_name TEXT, t_charflag TEXT, t_order INTEGER);
+CREATE TABLE t_rules (guid TEXT PRIMARY KEY, docguid TEXT, bookguid TEXT, t_name TEXT, t_content TEXT, t_order INTEGER);
+CREATE TABLE t_template (guid TEXT PRIMARY KEY, t_name TEXT, t_items TEXT);
+INSERT INTO t_template (guid, t_name, t_items) VALUES ('1', '世界观', '地理,历史,规矩'), ('2', '地点', '位置,环境,特征'), ('3', '势力', '宗旨,成员,规矩'), ('4', '物品', '来历,特征');
+CREATE TABLE t_character (id INTEGER PRIMARY KEY AUTOINCREMENT, bookguid TEXT, cid TEXT, t_name TEXT, t_flag TEXT, t_pic TEXT, t_content TEXT);

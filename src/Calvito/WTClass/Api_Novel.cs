@@ -32,19 +32,25 @@ namespace Calvito.WTClass
             return Base_Code.Json(guid, 0, "保存成功");
         }
 
-        //flag 1 上移，2 下移：与相邻的小说交换位置
         public string Book_Order(string guid, string flag)
         {
-            JObject book = SqliteHelper.First("SELECT guid, t_order FROM t_book WHERE guid=@p0", guid);
-            JObject next = book == null ? null : SqliteHelper.First(flag == "1"
-                ? "SELECT guid, t_order FROM t_book WHERE t_order<@p0 ORDER BY t_order DESC"
-                : "SELECT guid, t_order FROM t_book WHERE t_order>@p0 ORDER BY t_order", (int)book["t_order"]);
+            return Move("t_book", null, guid, flag);
+        }
+
+        //flag 1 上移，2 下移：与 scope 列相同的相邻行交换 t_order
+        internal static string Move(string table, string scope, string guid, string flag)
+        {
+            JObject row = SqliteHelper.First("SELECT * FROM " + table + " WHERE guid=@p0", guid);
+            string filter = scope == null ? "" : " AND " + scope + "=@p1";
+            JObject next = row == null ? null : SqliteHelper.First("SELECT * FROM " + table + (flag == "1"
+                ? " WHERE t_order<@p0" + filter + " ORDER BY t_order DESC"
+                : " WHERE t_order>@p0" + filter + " ORDER BY t_order"), (long)row["t_order"], scope == null ? null : (string)row[scope]);
             if (next == null)
             {
                 return Base_Code.Fail(flag == "1" ? "已经是第一个" : "已经是最后一个");
             }
-            SqliteHelper.Execute("UPDATE t_book SET t_order=@p1 WHERE guid=@p0; UPDATE t_book SET t_order=@p3 WHERE guid=@p2",
-                guid, (int)next["t_order"], (string)next["guid"], (int)book["t_order"]);
+            SqliteHelper.Execute("UPDATE " + table + " SET t_order=@p1 WHERE guid=@p0; UPDATE " + table + " SET t_order=@p3 WHERE guid=@p2",
+                guid, (long)next["t_order"], (string)next["guid"], (long)row["t_order"]);
             return Base_Code.Json(guid);
         }
 

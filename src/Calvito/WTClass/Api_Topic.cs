@@ -26,19 +26,26 @@ namespace Calvito.WTClass
             return Regex.Split(text ?? "", "\r\n|\r|\n").Select(l => l.Trim(' ', '\t', '　')).Where(l => l != "");
         }
 
+        //编写区角色：guid 为章节，按类别、分组与搜索词筛选
         public string Doc_CharacterList(string guid, string flag, string cid, string sword)
         {
-            throw new NotImplementedException();
+            return Base_Code.Json(Api_Character.List("", guid, flag, cid, sword));
         }
 
         public string Doc_CharacterGroup(string bookguid, string cguid)
         {
-            throw new NotImplementedException();
+            return new Api_Character().Character_Group(bookguid, cguid);
         }
 
+        //编写区设定：小说的设定文档及其条目
         public string Doc_SetupList(string bookguid)
         {
-            throw new NotImplementedException();
+            JArray docs = JArray.FromObject(SqliteHelper.Query("SELECT * FROM t_setup WHERE bookguid=@p0 ORDER BY t_order", bookguid));
+            foreach (JObject doc in docs)
+            {
+                Api_Setup.WithRules(doc);
+            }
+            return Base_Code.Json(docs);
         }
 
         //编写区侧栏：小说的策划记录及其章节名

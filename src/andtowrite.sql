@@ -1,5 +1,5 @@
 -- 岸途写作数据库结构，data/andtowrite.db3 不存在时据此建库
-CREATE TABLE t_config (id INTEGER PRIMARY KEY, t_version TEXT);
+CREATE TABLE t_config (id INTEGER PRIMARY KEY, t_version TEXT, t_appuid TEXT, t_lockword TEXT);
 INSERT INTO t_config (id, t_version) VALUES (1, '1.0');
 -- 小说；目录（t_flag 1 卷 2 章，pguid 所属卷，t_mode 1 正文区 2 资料区）；章节正文
 CREATE TABLE t_book (guid TEXT PRIMARY KEY, t_title TEXT, t_cover TEXT, t_intro TEXT, t_order INTEGER, t_time TEXT);
@@ -16,3 +16,5 @@ CREATE TABLE t_rules (guid TEXT PRIMARY KEY, docguid TEXT, bookguid TEXT, t_name
 CREATE TABLE t_template (guid TEXT PRIMARY KEY, t_name TEXT, t_items TEXT);
 INSERT INTO t_template (guid, t_name, t_items) VALUES ('1', '世界观', '地理,历史,规矩'), ('2', '地点', '位置,环境,特征'), ('3', '势力', '宗旨,成员,规矩'), ('4', '物品', '来历,特征');
 CREATE TABLE t_character (id INTEGER PRIMARY KEY AUTOINCREMENT, bookguid TEXT, cid TEXT, t_name TEXT, t_flag TEXT, t_pic TEXT, t_content TEXT);
+-- 敏感词及其替换词
+CREATE TABLE t_sensitive (guid TEXT PRIMARY KEY, t_senword TEXT UNIQUE, t_repword TEXT, t_flag TEXT);

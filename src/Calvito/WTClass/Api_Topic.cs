@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Calvito.Base;
@@ -88,14 +89,21 @@ namespace Calvito.WTClass
             return Base_Code.Json(SqliteHelper.Query("SELECT guid, cguid, t_words, t_time FROM t_history WHERE cguid=@p0 ORDER BY t_time DESC, rowid DESC", guid));
         }
 
+        //替换框：敏感词与替换词
         public string Exchange_Box()
         {
-            throw new NotImplementedException();
+            return Base_Code.Json(SqliteHelper.Query("SELECT t_senword, t_repword FROM t_sensitive ORDER BY rowid"));
         }
 
+        //t_flag 1 敏感词换成替换词，2 换回
         public string Exchange_Word(string t_flag, string t_content)
         {
-            throw new NotImplementedException();
+            string from = t_flag == "2" ? "t_repword" : "t_senword", to = t_flag == "2" ? "t_senword" : "t_repword";
+            foreach (DataRow pair in SqliteHelper.Query("SELECT " + from + ", " + to + " FROM t_sensitive WHERE IFNULL(" + from + ", '')<>'' ORDER BY LENGTH(" + from + ") DESC").Rows)
+            {
+                t_content = (t_content ?? "").Replace((string)pair[0], pair[1].ToString());
+            }
+            return Base_Code.Json(t_content);
         }
     }
 }

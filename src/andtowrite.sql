@@ -18,3 +18,7 @@ INSERT INTO t_template (guid, t_name, t_items) VALUES ('1', '世界观', '地理
 CREATE TABLE t_character (id INTEGER PRIMARY KEY AUTOINCREMENT, bookguid TEXT, cid TEXT, t_name TEXT, t_flag TEXT, t_pic TEXT, t_content TEXT);
 -- 敏感词及其替换词
 CREATE TABLE t_sensitive (guid TEXT PRIMARY KEY, t_senword TEXT UNIQUE, t_repword TEXT, t_flag TEXT);
+-- 故事板（outid 为所属对象）、节点（treeid 为左侧树的角色 id 或地点设定 guid）与关系
+CREATE TABLE t_story (docid TEXT PRIMARY KEY, outid TEXT UNIQUE, t_time TEXT);
+CREATE TABLE t_story_node (docid TEXT, treeid TEXT, t_name TEXT, t_top INTEGER, t_left INTEGER, PRIMARY KEY (docid, treeid));
+CREATE TABLE t_story_link (docid TEXT, sourceid TEXT, targetid TEXT, t_name TEXT, PRIMARY KEY (docid, sourceid, targetid));

@@ -1,6 +1,7 @@
 -- 岸途写作数据库结构，data/andtowrite.db3 不存在时据此建库
-CREATE TABLE t_config (id INTEGER PRIMARY KEY, t_version TEXT, t_appuid TEXT, t_lockword TEXT);
-INSERT INTO t_config (id, t_version) VALUES (1, '1.0');
+-- t_server：升级服务器与岸途云平台的地址
+CREATE TABLE t_config (id INTEGER PRIMARY KEY, t_version TEXT, t_appuid TEXT, t_lockword TEXT, t_server TEXT);
+INSERT INTO t_config (id, t_version, t_server) VALUES (1, '1.0', 'http://127.0.0.1:8090/');
 -- 小说；目录（t_flag 1 卷 2 章，pguid 所属卷，t_mode 1 正文区 2 资料区）；章节正文
 CREATE TABLE t_book (guid TEXT PRIMARY KEY, t_title TEXT, t_cover TEXT, t_intro TEXT, t_order INTEGER, t_time TEXT);
 CREATE TABLE t_catalog (guid TEXT PRIMARY KEY, bookguid TEXT, pguid TEXT DEFAULT '', t_name TEXT, t_flag TEXT, t_mode TEXT DEFAULT '1', t_hide INTEGER DEFAULT 0, t_order INTEGER);

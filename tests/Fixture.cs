@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Calvito.Base;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -12,6 +13,13 @@ namespace ZalteTro.Tests
     public abstract class Fixture
     {
         protected readonly FrmMain.FormCalvito_Api Api = new FrmMain.FormCalvito_Api();
+
+        //测试在 testhost 的 AppDomain 里运行（不卸载 AppDomain，Mono 卸载时会崩溃），程序目录改为测试输出目录
+        static Fixture()
+        {
+            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
+            setup.ApplicationBase = Path.GetDirectoryName(typeof(Fixture).Assembly.Location) + "/";
+        }
 
         //每个测试一个新库
         protected Fixture()

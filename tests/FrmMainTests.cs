@@ -19,20 +19,12 @@ namespace ZalteTro.Tests
         private static void Invoke(object target, string name, params object[] args) =>
             target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
 
-        //xunit 的 AppDomain 目录不带结尾分隔符，而 rootPath 按带分隔符拼接
-        private static FrmMain NewForm()
-        {
-            FrmMain form = new FrmMain();
-            form.GetType().GetField("rootPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, Base_Code.RootPath.TrimEnd('/') + "/");
-            return form;
-        }
-
         private static string BackDir => Path.Combine(Base_Code.RootPath, "data_back");
 
         [Fact]
         public void Load_OpensHomePage_RegistersApi_ArmsTimer_AndToolbarRunsScripts()
         {
-            using (FrmMain form = NewForm())
+            using (FrmMain form = new FrmMain())
             {
                 Assert.NotNull(form.Icon);
                 Invoke(form, "FrmMain_Load", form, EventArgs.Empty);
@@ -92,7 +84,7 @@ namespace ZalteTro.Tests
                 File.WriteAllText(old, "");
                 File.SetLastWriteTimeUtc(old, DateTime.UtcNow.AddDays(-1 - i));
             }
-            using (FrmMain form = NewForm())
+            using (FrmMain form = new FrmMain())
             {
                 Invoke(form, "OnTimedEvent", null, null);
             }

@@ -20,7 +20,10 @@ namespace Calvito.Base
             conn.Open();
             if (fresh)
             {
-                new SqliteCommand(File.ReadAllText(Path.Combine(Base_Code.RootPath, "andtowrite.sql")), conn).ExecuteNonQuery();
+                using (SqliteCommand schema = new SqliteCommand(File.ReadAllText(Path.Combine(Base_Code.RootPath, "andtowrite.sql")), conn))
+                {
+                    schema.ExecuteNonQuery();
+                }
             }
             return conn;
         }
@@ -43,7 +46,10 @@ namespace Calvito.Base
             return Run(cmd =>
             {
                 DataTable table = new DataTable();
-                new SqliteDataAdapter(cmd).Fill(table);
+                using (SqliteDataAdapter adapter = new SqliteDataAdapter(cmd))
+                {
+                    adapter.Fill(table);
+                }
                 return table;
             }, sql, args);
         }

@@ -52,7 +52,7 @@ namespace Calvito.WTClass
                 + " INSERT INTO t_catalog (guid, bookguid, pguid, t_name, t_flag, t_mode, t_order) VALUES (@p2, @p0, @p3, @p4, @p5, IFNULL(@p6, '1'), IFNULL(@p1, (SELECT IFNULL(MAX(t_order), 0) + 1 FROM t_catalog WHERE bookguid=@p0)));"
                 + " INSERT INTO t_topic (guid, t_time) SELECT @p2, datetime('now', 'localtime') WHERE @p5='2'",
                 bookg_uid, order, guid, pguid, flag == "1" ? "新建卷" : "新建章节", flag, (string)at?["t_mode"]);
-            return Base_Code.Json(SqliteHelper.First("SELECT * FROM t_catalog WHERE guid=@p0", guid), 0, "添加成功");
+            return Catalog_Edit(guid);
         }
 
         //删除条目及其章节与正文
@@ -79,7 +79,7 @@ namespace Calvito.WTClass
             SqliteHelper.Execute(flag == "1"
                 ? "UPDATE t_catalog SET t_hide=1-t_hide WHERE guid=@p0 OR pguid=@p0"
                 : "UPDATE t_catalog SET t_mode=CASE t_mode WHEN '1' THEN '2' ELSE '1' END WHERE guid=@p0 OR pguid=@p0", guid);
-            return Base_Code.Json(SqliteHelper.First("SELECT * FROM t_catalog WHERE guid=@p0", guid));
+            return Catalog_Edit(guid);
         }
     }
 }

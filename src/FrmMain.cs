@@ -255,14 +255,14 @@ namespace ZalteTro
         }
 
         /// <summary>
-        /// ExitThread ends the message loop without raising FormClosing, so this path skips the
-        /// second exit confirmation.
+        /// Runs the FormClosed shutdown (browser, CEF, process exit) directly, so this path skips
+        /// FormClosing's second exit confirmation.
         /// </summary>
         private void tsmit_cloase_quit_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("是否确认退出岸途写作？", "退出", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
-                Application.ExitThread();
+                FrmMain_FormClosed(this, new FormClosedEventArgs(CloseReason.UserClosing));
             }
         }
         #endregion

@@ -76,13 +76,9 @@ namespace ZalteTro
                 Url = rootPath + "Template\\thtml_home.html";
                 //执行备份的时间 毫秒
                 inTimer = 0;
-                // Thirty minutes in seconds, turned into milliseconds on the next line: 30 * 60 =
-                // 1800, then 1800 * 1000 = 1,800,000 ms for the timer interval.
-                int setTime = 30 * 60;
-                setTime = setTime * 1000;
                 //创建Timer类
                 timerDatabase = new System.Timers.Timer();
-                timerDatabase.Interval = setTime;
+                timerDatabase.Interval = 30 * 60 * 1000;
                 timerDatabase.Elapsed += new System.Timers.ElapsedEventHandler(OnTimedEvent);
                 // Enabled starts the timer before AutoReset is set. AutoReset defaults to true, so
                 // the timer keeps firing every interval either way.
@@ -398,9 +394,7 @@ namespace ZalteTro
                 List<Tuple<string, CefMenuCommand>> getMenuItems = new List<Tuple<string, CefMenuCommand>>();
                 for (int index = 0; index < model.Count; ++index)
                 {
-                    string labelAt = model.GetLabelAt(index);
-                    CefMenuCommand commandIdAt = model.GetCommandIdAt(index);
-                    getMenuItems.Add(new Tuple<string, CefMenuCommand>(labelAt, commandIdAt));
+                    getMenuItems.Add(new Tuple<string, CefMenuCommand>(model.GetLabelAt(index), model.GetCommandIdAt(index)));
                 }
                 return getMenuItems;
             }
@@ -444,8 +438,7 @@ namespace ZalteTro
             /// </summary>
             public bool DoClose(IWebBrowser browserControl, IBrowser browser)
             {
-                bool result = false;
-                return result;
+                return false;
             }
 
             public void OnAfterCreated(IWebBrowser browserControl, IBrowser browser)

@@ -24,7 +24,7 @@ namespace ZalteTro
             this.toolstn_openall = new System.Windows.Forms.ToolStripButton();
             this.toolstn_closecatalog = new System.Windows.Forms.ToolStripButton();
             this.toolstn_opencatalog = new System.Windows.Forms.ToolStripButton();
-            this.toolstn_help_insto = new System.Windows.Forms.ToolStripButton();
+            this.toolstn_help_intro = new System.Windows.Forms.ToolStripButton();
             this.toolstn_locking = new System.Windows.Forms.ToolStripButton();
             this.tsbt_iafflatus = new System.Windows.Forms.ToolStripButton();
             this.tsbt_iplan = new System.Windows.Forms.ToolStripButton();
@@ -36,12 +36,12 @@ namespace ZalteTro
             this.st_system = new CCWin.SkinControl.SkinToolStrip();
             this.tsbn_system = new System.Windows.Forms.ToolStripButton();
             this.notify_andtowrite = new System.Windows.Forms.NotifyIcon(this.components);
-            this.ctms_closeing = new CCWin.SkinControl.SkinContextMenuStrip();
-            this.tsmit_cloase_show = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmit_cloase_quit = new System.Windows.Forms.ToolStripMenuItem();
+            this.ctms_closing = new CCWin.SkinControl.SkinContextMenuStrip();
+            this.tsmit_close_show = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmit_close_quit = new System.Windows.Forms.ToolStripMenuItem();
             this.ts_barmain.SuspendLayout();
             this.st_system.SuspendLayout();
-            this.ctms_closeing.SuspendLayout();
+            this.ctms_closing.SuspendLayout();
             this.SuspendLayout();
             // 
             // ts_barmain
@@ -87,7 +87,7 @@ namespace ZalteTro
             this.toolstn_openall,
             this.toolstn_closecatalog,
             this.toolstn_opencatalog,
-            this.toolstn_help_insto,
+            this.toolstn_help_intro,
             this.toolstn_locking});
             this.ts_barmain.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.ts_barmain.Location = new System.Drawing.Point(188, 7);
@@ -152,18 +152,18 @@ namespace ZalteTro
             this.toolstn_opencatalog.ToolTipText = "展开作品目录";
             this.toolstn_opencatalog.Click += new System.EventHandler(this.toolstn_opencatalog_Click);
             // 
-            // toolstn_help_insto
+            // toolstn_help_intro
             // 
-            this.toolstn_help_insto.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolstn_help_insto.Image = global::ZalteTro.Properties.Resources.views_intro;
-            this.toolstn_help_insto.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.toolstn_help_insto.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolstn_help_insto.Margin = new System.Windows.Forms.Padding(1, 1, 1, 2);
-            this.toolstn_help_insto.Name = "toolstn_help_insto";
-            this.toolstn_help_insto.Size = new System.Drawing.Size(23, 16);
-            this.toolstn_help_insto.Text = "toolStripButton1";
-            this.toolstn_help_insto.ToolTipText = "引导帮助";
-            this.toolstn_help_insto.Click += new System.EventHandler(this.toolstn_help_insto_Click);
+            this.toolstn_help_intro.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolstn_help_intro.Image = global::ZalteTro.Properties.Resources.views_intro;
+            this.toolstn_help_intro.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.toolstn_help_intro.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolstn_help_intro.Margin = new System.Windows.Forms.Padding(1, 1, 1, 2);
+            this.toolstn_help_intro.Name = "toolstn_help_intro";
+            this.toolstn_help_intro.Size = new System.Drawing.Size(23, 16);
+            this.toolstn_help_intro.Text = "toolStripButton1";
+            this.toolstn_help_intro.ToolTipText = "引导帮助";
+            this.toolstn_help_intro.Click += new System.EventHandler(this.toolstn_help_intro_Click);
             // 
             // toolstn_locking
             // 
@@ -261,60 +261,60 @@ namespace ZalteTro
             // 
             // notify_andtowrite
             // 
-            this.notify_andtowrite.ContextMenuStrip = this.ctms_closeing;
+            this.notify_andtowrite.ContextMenuStrip = this.ctms_closing;
             this.notify_andtowrite.Icon = ((System.Drawing.Icon)(resources.GetObject("notify_andtowrite.Icon")));
             this.notify_andtowrite.Text = "岸途写作";
             this.notify_andtowrite.Visible = true;
             this.notify_andtowrite.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.notify_andtowrite_MouseDoubleClick);
             // 
-            // ctms_closeing
+            // ctms_closing
             // 
-            this.ctms_closeing.Arrow = System.Drawing.Color.Black;
-            this.ctms_closeing.Back = System.Drawing.Color.White;
-            this.ctms_closeing.BackRadius = 4;
-            this.ctms_closeing.Base = System.Drawing.Color.Transparent;
-            this.ctms_closeing.DropDownImageSeparator = System.Drawing.Color.Silver;
-            this.ctms_closeing.Fore = System.Drawing.Color.Black;
-            this.ctms_closeing.HoverFore = System.Drawing.Color.Black;
-            this.ctms_closeing.ImageScalingSize = new System.Drawing.Size(20, 20);
-            this.ctms_closeing.ItemAnamorphosis = true;
-            this.ctms_closeing.ItemBorder = System.Drawing.Color.White;
-            this.ctms_closeing.ItemBorderShow = true;
-            this.ctms_closeing.ItemHover = System.Drawing.Color.Transparent;
-            this.ctms_closeing.ItemPressed = System.Drawing.Color.FromArgb(60, 148, 212);
-            this.ctms_closeing.ItemRadius = 4;
-            this.ctms_closeing.ItemRadiusStyle = CCWin.SkinClass.RoundStyle.All;
-            this.ctms_closeing.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tsmit_cloase_show,
-            this.tsmit_cloase_quit});
-            this.ctms_closeing.ItemSplitter = System.Drawing.Color.FromArgb(60, 148, 212);
-            this.ctms_closeing.Margin = new System.Windows.Forms.Padding(0, 10, 0, 0);
-            this.ctms_closeing.Name = "ctms_closeing";
-            this.ctms_closeing.RadiusStyle = CCWin.SkinClass.RoundStyle.All;
-            this.ctms_closeing.Size = new System.Drawing.Size(153, 96);
-            this.ctms_closeing.SkinAllColor = true;
-            this.ctms_closeing.TitleAnamorphosis = true;
-            this.ctms_closeing.TitleColor = System.Drawing.Color.Transparent;
-            this.ctms_closeing.TitleRadius = 4;
-            this.ctms_closeing.TitleRadiusStyle = CCWin.SkinClass.RoundStyle.All;
+            this.ctms_closing.Arrow = System.Drawing.Color.Black;
+            this.ctms_closing.Back = System.Drawing.Color.White;
+            this.ctms_closing.BackRadius = 4;
+            this.ctms_closing.Base = System.Drawing.Color.Transparent;
+            this.ctms_closing.DropDownImageSeparator = System.Drawing.Color.Silver;
+            this.ctms_closing.Fore = System.Drawing.Color.Black;
+            this.ctms_closing.HoverFore = System.Drawing.Color.Black;
+            this.ctms_closing.ImageScalingSize = new System.Drawing.Size(20, 20);
+            this.ctms_closing.ItemAnamorphosis = true;
+            this.ctms_closing.ItemBorder = System.Drawing.Color.White;
+            this.ctms_closing.ItemBorderShow = true;
+            this.ctms_closing.ItemHover = System.Drawing.Color.Transparent;
+            this.ctms_closing.ItemPressed = System.Drawing.Color.FromArgb(60, 148, 212);
+            this.ctms_closing.ItemRadius = 4;
+            this.ctms_closing.ItemRadiusStyle = CCWin.SkinClass.RoundStyle.All;
+            this.ctms_closing.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmit_close_show,
+            this.tsmit_close_quit});
+            this.ctms_closing.ItemSplitter = System.Drawing.Color.FromArgb(60, 148, 212);
+            this.ctms_closing.Margin = new System.Windows.Forms.Padding(0, 10, 0, 0);
+            this.ctms_closing.Name = "ctms_closing";
+            this.ctms_closing.RadiusStyle = CCWin.SkinClass.RoundStyle.All;
+            this.ctms_closing.Size = new System.Drawing.Size(153, 96);
+            this.ctms_closing.SkinAllColor = true;
+            this.ctms_closing.TitleAnamorphosis = true;
+            this.ctms_closing.TitleColor = System.Drawing.Color.Transparent;
+            this.ctms_closing.TitleRadius = 4;
+            this.ctms_closing.TitleRadiusStyle = CCWin.SkinClass.RoundStyle.All;
             // 
-            // tsmit_cloase_show
+            // tsmit_close_show
             // 
-            this.tsmit_cloase_show.Margin = new System.Windows.Forms.Padding(0, 10, 0, 0);
-            this.tsmit_cloase_show.Name = "tsmit_cloase_show";
-            this.tsmit_cloase_show.Padding = new System.Windows.Forms.Padding(0);
-            this.tsmit_cloase_show.Size = new System.Drawing.Size(152, 20);
-            this.tsmit_cloase_show.Text = "显示窗口";
-            this.tsmit_cloase_show.Click += new System.EventHandler(this.tsmit_cloase_show_Click);
+            this.tsmit_close_show.Margin = new System.Windows.Forms.Padding(0, 10, 0, 0);
+            this.tsmit_close_show.Name = "tsmit_close_show";
+            this.tsmit_close_show.Padding = new System.Windows.Forms.Padding(0);
+            this.tsmit_close_show.Size = new System.Drawing.Size(152, 20);
+            this.tsmit_close_show.Text = "显示窗口";
+            this.tsmit_close_show.Click += new System.EventHandler(this.tsmit_close_show_Click);
             // 
-            // tsmit_cloase_quit
+            // tsmit_close_quit
             // 
-            this.tsmit_cloase_quit.Margin = new System.Windows.Forms.Padding(0, 10, 0, 10);
-            this.tsmit_cloase_quit.Name = "tsmit_cloase_quit";
-            this.tsmit_cloase_quit.Padding = new System.Windows.Forms.Padding(0);
-            this.tsmit_cloase_quit.Size = new System.Drawing.Size(152, 20);
-            this.tsmit_cloase_quit.Text = "退出程序";
-            this.tsmit_cloase_quit.Click += new System.EventHandler(this.tsmit_cloase_quit_Click);
+            this.tsmit_close_quit.Margin = new System.Windows.Forms.Padding(0, 10, 0, 10);
+            this.tsmit_close_quit.Name = "tsmit_close_quit";
+            this.tsmit_close_quit.Padding = new System.Windows.Forms.Padding(0);
+            this.tsmit_close_quit.Size = new System.Drawing.Size(152, 20);
+            this.tsmit_close_quit.Text = "退出程序";
+            this.tsmit_close_quit.Click += new System.EventHandler(this.tsmit_close_quit_Click);
             // 
             // FrmMain
             // 
@@ -365,7 +365,7 @@ namespace ZalteTro
             this.ts_barmain.PerformLayout();
             this.st_system.ResumeLayout(false);
             this.st_system.PerformLayout();
-            this.ctms_closeing.ResumeLayout(false);
+            this.ctms_closing.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -387,11 +387,11 @@ namespace ZalteTro
         private System.Windows.Forms.ToolStripButton toolstn_opencatalog;
         private CCWin.SkinControl.SkinToolStrip st_system;
         private System.Windows.Forms.ToolStripButton tsbn_system;
-        private System.Windows.Forms.ToolStripButton toolstn_help_insto;
+        private System.Windows.Forms.ToolStripButton toolstn_help_intro;
         private System.Windows.Forms.ToolStripButton toolstn_locking;
         private System.Windows.Forms.NotifyIcon notify_andtowrite;
-        private CCWin.SkinControl.SkinContextMenuStrip ctms_closeing;
-        private System.Windows.Forms.ToolStripMenuItem tsmit_cloase_show;
-        private System.Windows.Forms.ToolStripMenuItem tsmit_cloase_quit;
+        private CCWin.SkinControl.SkinContextMenuStrip ctms_closing;
+        private System.Windows.Forms.ToolStripMenuItem tsmit_close_show;
+        private System.Windows.Forms.ToolStripMenuItem tsmit_close_quit;
     }
 }

@@ -124,7 +124,7 @@ namespace ZalteTro
         {
             Doc_WebBrowser.ExecuteScriptAsync("locking_box()");
         }
-        private void toolstn_help_insto_Click(object sender, EventArgs e)
+        private void toolstn_help_intro_Click(object sender, EventArgs e)
         {
             Doc_WebBrowser.ExecuteScriptAsync("show_help()");
         }
@@ -231,7 +231,7 @@ namespace ZalteTro
                 this.ShowInTaskbar = true;
             }
         }
-        private void tsmit_cloase_show_Click(object sender, EventArgs e)
+        private void tsmit_close_show_Click(object sender, EventArgs e)
         {
             //还原窗体显示    
             if (this.WindowState == FormWindowState.Normal)
@@ -254,7 +254,7 @@ namespace ZalteTro
         /// Runs the FormClosed shutdown (browser, CEF, process exit) directly, so this path skips
         /// FormClosing's second exit confirmation.
         /// </summary>
-        private void tsmit_cloase_quit_Click(object sender, EventArgs e)
+        private void tsmit_close_quit_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("是否确认退出岸途写作？", "退出", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
@@ -391,12 +391,12 @@ namespace ZalteTro
             //Simple helper to extract menu items
             private static IEnumerable<Tuple<string, CefMenuCommand>> GetMenuItems(IMenuModel model)
             {
-                List<Tuple<string, CefMenuCommand>> getMenuItems = new List<Tuple<string, CefMenuCommand>>();
+                List<Tuple<string, CefMenuCommand>> menuItems = new List<Tuple<string, CefMenuCommand>>();
                 for (int index = 0; index < model.Count; ++index)
                 {
-                    getMenuItems.Add(new Tuple<string, CefMenuCommand>(model.GetLabelAt(index), model.GetCommandIdAt(index)));
+                    menuItems.Add(new Tuple<string, CefMenuCommand>(model.GetLabelAt(index), model.GetCommandIdAt(index)));
                 }
-                return getMenuItems;
+                return menuItems;
             }
 
         }
@@ -570,9 +570,9 @@ namespace ZalteTro
                 return new Api_Synopsis().Synopsis_Delete(guid);
             }
             //策划记录绑定顺序
-            public string Synopsis_ToOrder(string josndata)
+            public string Synopsis_ToOrder(string jsondata)
             {
-                return new Api_Synopsis().Synopsis_ToOrder(josndata);
+                return new Api_Synopsis().Synopsis_ToOrder(jsondata);
             }
             //目录列表
             public string Catalog_List(string bookguid, string mode, string thide, string torder)
@@ -595,9 +595,9 @@ namespace ZalteTro
                 return new Api_Catalog().Catalog_Save(guid,tname);
             }
             //目录添加
-            public string Catalog_Add(string flag, string mode, string bookg_uid, string catalog_guid)
+            public string Catalog_Add(string flag, string mode, string bookguid, string catalog_guid)
             {
-                return new Api_Catalog().Catalog_Add(flag,mode,bookg_uid,catalog_guid);
+                return new Api_Catalog().Catalog_Add(flag,mode,bookguid,catalog_guid);
             }
             //目录删除
             public string Catalog_Del(string t_guid)
@@ -750,9 +750,9 @@ namespace ZalteTro
                 return new Api_Afflatus().Afflatus_Delete(guid);
             }
             //灵感绑定顺序
-            public string Afflatus_ToOrder(string josndata)
+            public string Afflatus_ToOrder(string jsondata)
             {
-                return new Api_Afflatus().Afflatus_ToOrder(josndata);
+                return new Api_Afflatus().Afflatus_ToOrder(jsondata);
             }
             #region 角色数据
             //角色数据

@@ -38,7 +38,7 @@ namespace ZalteTro.Tests
                 timer.Dispose();
                 string scripts = Output(() =>
                 {
-                    foreach (string name in new[] { "toolstn_closeall", "toolstn_openall", "toolstn_closecatalog", "toolstn_opencatalog", "toolstn_locking", "toolstn_help_insto", "tsbn_system" })
+                    foreach (string name in new[] { "toolstn_closeall", "toolstn_openall", "toolstn_closecatalog", "toolstn_opencatalog", "toolstn_locking", "toolstn_help_intro", "tsbn_system" })
                     {
                         ((ToolStripButton)Field(form, name)).PerformClick();
                     }

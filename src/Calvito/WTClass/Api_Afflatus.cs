@@ -36,9 +36,9 @@ namespace Calvito.WTClass
             return Base_Code.Json(guid, 0, "删除成功");
         }
 
-        public string Afflatus_ToOrder(string josndata)
+        public string Afflatus_ToOrder(string jsondata)
         {
-            return Api_Synopsis.ToOrder("t_afflatus", josndata);
+            return Api_Synopsis.ToOrder("t_afflatus", jsondata);
         }
     }
 }

@@ -38,7 +38,7 @@ namespace Calvito.WTClass
         }
 
         //flag 1 卷 2 章；mode 1 在所给条目之前，2 之后，3 其内（卷末）；没有所给条目时加在末尾
-        public string Catalog_Add(string flag, string mode, string bookg_uid, string catalog_guid)
+        public string Catalog_Add(string flag, string mode, string bookguid, string catalog_guid)
         {
             JObject at = SqliteHelper.First("SELECT * FROM t_catalog WHERE guid=@p0", catalog_guid);
             string pguid = "";
@@ -51,7 +51,7 @@ namespace Calvito.WTClass
             SqliteHelper.Execute("UPDATE t_catalog SET t_order=t_order+1 WHERE bookguid=@p0 AND t_order>=@p1;"
                 + " INSERT INTO t_catalog (guid, bookguid, pguid, t_name, t_flag, t_mode, t_order) VALUES (@p2, @p0, @p3, @p4, @p5, IFNULL(@p6, '1'), IFNULL(@p1, (SELECT IFNULL(MAX(t_order), 0) + 1 FROM t_catalog WHERE bookguid=@p0)));"
                 + " INSERT INTO t_topic (guid, t_time) SELECT @p2, datetime('now', 'localtime') WHERE @p5='2'",
-                bookg_uid, order, guid, pguid, flag == "1" ? "新建卷" : "新建章节", flag, (string)at?["t_mode"]);
+                bookguid, order, guid, pguid, flag == "1" ? "新建卷" : "新建章节", flag, (string)at?["t_mode"]);
             return Catalog_Edit(guid);
         }
 

@@ -36,15 +36,15 @@ namespace Calvito.WTClass
             return Base_Code.Json(guid, 0, "删除成功");
         }
 
-        public string Synopsis_ToOrder(string josndata)
+        public string Synopsis_ToOrder(string jsondata)
         {
-            return ToOrder("t_synopsis", josndata);
+            return ToOrder("t_synopsis", jsondata);
         }
 
         //页面排好的 guid 数组，依次写入 t_order
-        internal static string ToOrder(string table, string josndata)
+        internal static string ToOrder(string table, string jsondata)
         {
-            JArray guids = JArray.Parse(josndata);
+            JArray guids = JArray.Parse(jsondata);
             for (int i = 0; i < guids.Count; i++)
             {
                 SqliteHelper.Execute("UPDATE " + table + " SET t_order=@p1 WHERE guid=@p0", (string)guids[i], i + 1);
